@@ -80,6 +80,9 @@ namespace UNITY.Language.ILTree
 			// The length counts both ends of the range, so bounds 2..5 give a length of 4.
 			for (int i=0; i<lowerBounds.Count; i++) lengths[i] = (int)upperBounds[i]-(int)lowerBounds[i]+1;
 			Array.Copy(lowerBounds.ToArray(),lbounds,lowerBounds.Count);
+			// Reversed back, so that the next name declared with this same type sees the same order.
+			lowerBounds.Reverse();
+			upperBounds.Reverse();
 			try
 			{
 				// The read and write tables get separate array instances, so writing to one does
