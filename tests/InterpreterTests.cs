@@ -25,11 +25,13 @@ public class InterpreterTests
 
 	static string Run(string source, string options = "")
 	{
-		Process p = Start(options + " " + Write(source));
+		string path = Write(source);
+		Process p = Start(options + " " + path);
 		p.StandardInput.Close();
 		Task<string> err = p.StandardError.ReadToEndAsync();
 		string output = p.StandardOutput.ReadToEnd();
 		p.WaitForExit();
+		File.Delete(path);
 		return output + err.Result;
 	}
 
