@@ -29,10 +29,12 @@ public class InterpreterTests
 		Process p = Start(options + " " + path);
 		p.StandardInput.Close();
 		Task<string> err = p.StandardError.ReadToEndAsync();
-		string output = p.StandardOutput.ReadToEnd();
+		Task<string> output = p.StandardOutput.ReadToEndAsync();
+		// A program that never reaches its fixed point is stopped, and gives what it printed.
+		if (!p.WaitForExit(20000)) p.Kill();
 		p.WaitForExit();
 		File.Delete(path);
-		return output + err.Result;
+		return output.Result + err.Result;
 	}
 
 	[Fact]
@@ -64,7 +66,7 @@ declare
 	m, k : array [1..2, 0..2] of boolean;
 	v : array [2..4] of integer
 assign
-	v[4] := 7 || k[2, 2] := true
+	v[4] := 7 || v[3] := true || k[2, 2] := true
 end");
 		Assert.StartsWith("Error: Trying to declare variable with the same name as previously declared.\n", output);
 		Assert.Contains("k = [[False, False, False], [False, False, True]]\nm = [[False, False, False], [False, False, False]]\n"
@@ -98,9 +100,9 @@ end");
 	[Fact]
 	public void GuardsThatHoldMustGiveTheSameValues()
 	{
-		string output = Run("Program G\ndeclare x, y : integer\nassign x := 1 if true ~ 2 if true || y := 3 if true ~ 3 if 1 < 2\nend");
+		string output = Run("Program G\ndeclare x, y, z : integer\nassign x := 1 if true ~ 2 if true || y := 3 if true ~ 3 if 1 < 2\n[] z := 2 if true ~ 1 + true if true\nend");
 		Assert.StartsWith("corresponding simple-expr-lists don't have the same value\n", output);
-		Assert.EndsWith("x = 0\ny = 3\nFixed Piont Reached\n", output);
+		Assert.EndsWith("corresponding simple-expr-lists don't have the same value\nx = 0\ny = 3\nz = 0\nFixed Piont Reached\n", output);
 	}
 
 	[Fact]
@@ -125,11 +127,11 @@ end");
 	public void BuiltInFunctionsAreKnownByTheirShortNames()
 	{
 		string output = Run(@"Program F
-declare x, y, r, m : integer; e, o : boolean
+declare x, y, r, m, u, w : integer; e, o : boolean
 assign x := Max(3, 9, 4) || y := Add(2, 5) || e := Even(4) || o := Odd(-3) || r := Random(5, 6)
-	|| m := << Min i : false :: i >>
+	|| m := << Min i : false :: i >> || u := Add(1) || w := Add(1 + true, 2)
 end");
-		Assert.EndsWith("e = True\nm = 2147483647\no = True\nr = 5\nx = 9\ny = 7\nFixed Piont Reached\n", output);
+		Assert.EndsWith("e = True\nm = 2147483647\no = True\nr = 5\nu = 0\nw = 0\nx = 9\ny = 7\nFixed Piont Reached\n", output);
 	}
 
 	[Fact]
@@ -153,21 +155,21 @@ end");
 	}
 
 	const string Ranges = @"Program E
-declare n, s : integer; a : array [0..9] of integer
+declare n, s : integer; a, c : array [0..9] of integer
 initially n := 3
-assign << || i : i < n :: a[i] := 1 >> [] n := 5 [] s := << + i : true :: i >>
+assign << || i : i < 3 :: << || j : j = i :: c[j] := n >> >> [] << || i : i < n :: a[i] := 1 >> [] n := 5 [] s := << + i : true :: i >>
 end";
 
 	[Fact]
 	public void QuantifiedRangesAreEvaluatedOnceOverZeroToAHundred()
 	{
-		Assert.EndsWith("a = [1, 1, 1, 0, 0, 0, 0, 0, 0, 0]\nn = 5\ns = 5050\nFixed Piont Reached\n", Run(Ranges));
+		Assert.EndsWith("a = [1, 1, 1, 0, 0, 0, 0, 0, 0, 0]\nc = [5, 5, 5, 0, 0, 0, 0, 0, 0, 0]\nn = 5\ns = 5050\nFixed Piont Reached\n", Run(Ranges));
 	}
 
 	[Fact]
 	public void OptionsEMinAndMaxReevaluateAndSetTheRanges()
 	{
-		Assert.EndsWith("a = [0, 1, 1, 1, 1, 0, 0, 0, 0, 0]\nn = 5\ns = 10\nFixed Piont Reached\n", Run(Ranges, "-e -min 1 -max 4"));
+		Assert.EndsWith("a = [0, 1, 1, 1, 1, 0, 0, 0, 0, 0]\nc = [0, 5, 5, 0, 0, 0, 0, 0, 0, 0]\nn = 5\ns = 10\nFixed Piont Reached\n", Run(Ranges, "-e -min 1 -max 4"));
 	}
 
 	[Fact]

@@ -62,7 +62,7 @@ namespace UNITY.Language.ILTree
 				for (int j=0; j<simpv.Count; j++)
 				{
 					object x = ((Expression)templist[j]).Resolve();
-					if (!x.Equals(simpv[j])) 
+					if (!Object.Equals(x, simpv[j])) 
 					{
 						Console.WriteLine("corresponding simple-expr-lists don't have the same value");
 						return;
@@ -129,12 +129,14 @@ namespace UNITY.Language.ILTree
 				foreach (MemorySnapShot m in quant.bounded_values) 
 				{
 					m.LoadIn();
-					// Non-quantified assignments run once per satisfying snapshot, and nested
-					// quantified assignments run only after that loop, with whatever bounded
-					// values the last snapshot left loaded.
+					// Non-quantified assignments run once per satisfying snapshot. Nested quantified
+					// ones run after that loop, over snapshots taken ahead under every outer binding,
+					// or, when ranges are evaluated as they run, once per snapshot, so that a nested
+					// range sees every outer binding.
 					foreach (Assign a in assign_list) if (!(a is QuantAssign)) a.DoAssign();
+					if (Unity_Program.evalQuantAssFlag) foreach (Assign a in assign_list) if (a is QuantAssign) a.DoAssign();
 				}
-				foreach (Assign a in assign_list) if (a is QuantAssign) a.DoAssign();
+				if (!Unity_Program.evalQuantAssFlag) foreach (Assign a in assign_list) if (a is QuantAssign) a.DoAssign();
                 // Snapshots are cleared only when this call computed them, which keeps a set
                 // filled earlier by EvaluateQuants.
                 if (Unity_Program.evalQuantAssFlag) quant.bounded_values.Clear();

@@ -230,9 +230,9 @@ namespace UNITY.Language.ILTree
 			else if (unity.symTabWrite.ContainsKey(var_name)) tTable = unity.symTabWrite;
 			else return false;
 			
-			// A value of a different runtime type, such as a bool assigned to an int, is rejected
-			// without raising an error.
-			if (tTable[var_name].GetType() != varvalue.GetType()) return false;
+			// A null value, or one of a different runtime type, such as a bool assigned to an int,
+			// is rejected without raising an error.
+			if (varvalue == null || tTable[var_name].GetType() != varvalue.GetType()) return false;
 			else
 			{
 				// Any real change to the write table clears FixedPoint; bounded variables never
@@ -308,6 +308,8 @@ namespace UNITY.Language.ILTree
 				try
 				{
 					object old = ((Array)o).GetValue(arr);
+					// As with SimpleVariable, a null value or one of another type is rejected.
+					if (varvalue == null || old.GetType() != varvalue.GetType()) return false;
 					// Writing a value equal to the current one leaves FixedPoint untouched.
 					if (!old.Equals(varvalue)) unity.FixedPoint = false;
 					((Array)o).SetValue(varvalue, arr);
@@ -351,14 +353,15 @@ namespace UNITY.Language.ILTree
 				for (int i=0; i<expr_list.Count; i++)
 				{
 					parameters[i] = ((Expression)(expr_list[i])).Resolve();
-					// A null argument throws NullReferenceException here, outside the try block.
+					// A null argument, such as an operand type error, makes the call give null.
+					if (parameters[i] == null) return null;
 					types[i] = parameters[i].GetType();
 				}
 				try
 				{
 					MethodInfo myMethodInfo = methodsClass.GetMethod(shortName,types);
-					// An unmatched overload makes myMethodInfo null, and Invoke then throws
-					// NullReferenceException, which is not caught.
+					// No overload matching the argument types makes the call give null.
+					if (myMethodInfo == null) return null;
 					Object result = myMethodInfo.Invoke(methodsClass, parameters);
 					return result;
 				}
