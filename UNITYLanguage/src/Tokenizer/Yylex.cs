@@ -10,6 +10,7 @@
  */
 using System;
 using System.IO;
+using UNITY.Language.Parser;
 using UNITY.Language.Parser.yyParser;
 
 namespace UNITY.Language.Tokenizer
@@ -26,8 +27,7 @@ namespace UNITY.Language.Tokenizer
 		private const int YY_NO_ANCHOR = 4;
 		/// <summary>
 		/// Pseudo-symbols outside the character range: 128 is fed as the first symbol of a match
-		/// that begins a line, and 129 is returned by yy_advance at end of input. The code uses
-		/// these values as literals.
+		/// that begins a line, and 129 is returned by yy_advance at end of input.
 		/// </summary>
 		private const int YY_BOL = 128;
 		private const int YY_EOF = 129;
@@ -49,7 +49,7 @@ namespace UNITY.Language.Tokenizer
 		public bool advance() 
 		{
 			this.current_token = this.yylex();
-			return this.current_token != -1;
+			return this.current_token != YYEOF;
 		}
 		
 		public int token() 
@@ -66,19 +66,17 @@ namespace UNITY.Language.Tokenizer
 			return this.val;
 		}
 
-		public int shit;
-
 		/// <summary>
 		/// The private constructor sets up the buffer and counters first, then the reader is
 		/// checked.
 		/// </summary>
-		public Yylex(TextReader yy_reader1) : this()
+		public Yylex(TextReader reader) : this()
 		{
-			if (yy_reader1 == null)
+			if (reader == null)
 			{
 				throw new Exception("Error: Bad input stream initializer.");
 			}
-			this.yy_reader = yy_reader1;
+			this.yy_reader = reader;
 		}
 
 		private int current_token;
@@ -172,7 +170,7 @@ namespace UNITY.Language.Tokenizer
 			this.yychar = 0;
 			this.yyline = 0;
 			this.yy_at_bol = true;
-			this.yy_lexical_state = 0;
+			this.yy_lexical_state = YYINITIAL;
 		}
 
 		private void yybegin(int state) 
@@ -190,7 +188,7 @@ namespace UNITY.Language.Tokenizer
 		{
 			if (this.yy_buffer_index < this.yy_buffer_read) 
 			{
-				return (int)this.yy_buffer[this.yy_buffer_index++];
+				return this.yy_buffer[this.yy_buffer_index++];
 			} 
 			// For example, with start 300 and read 512, the 212 kept characters move to 0..211,
 			// every position drops by 300, and the next read fills from 212.
@@ -212,7 +210,7 @@ namespace UNITY.Language.Tokenizer
 				// End of input here still leaves the kept text in place for the pending match.
 				if (count <= 0) 
 				{
-					return 129;
+					return YY_EOF;
 				}
 				this.yy_buffer_read += count;
 			}
@@ -227,11 +225,11 @@ namespace UNITY.Language.Tokenizer
 				int count = this.yy_reader.Read(this.yy_buffer, this.yy_buffer_read, this.yy_buffer.Length - this.yy_buffer_read);
 				if (count <= 0) 
 				{
-					return 129;
+					return YY_EOF;
 				}
 				this.yy_buffer_read += count;
 			}
-			return (int)this.yy_buffer[this.yy_buffer_index++];
+			return this.yy_buffer[this.yy_buffer_index++];
 		}
 
 		/// <summary>
@@ -292,7 +290,7 @@ namespace UNITY.Language.Tokenizer
 		private void yy_to_mark() 
 		{
 			this.yy_buffer_index = this.yy_buffer_end;
-			this.yy_at_bol = (this.yy_buffer_end > this.yy_buffer_start && ('\r' == this.yy_buffer[this.yy_buffer_end - 1] || '\n' == this.yy_buffer[this.yy_buffer_end - 1] || 2028 == this.yy_buffer[this.yy_buffer_end - 1] || 2029 == this.yy_buffer[this.yy_buffer_end - 1]));
+			this.yy_at_bol = (this.yy_buffer_end > this.yy_buffer_start && ('\r' == this.yy_buffer[this.yy_buffer_end - 1] || '\n' == this.yy_buffer[this.yy_buffer_end - 1] || '\u2028' == this.yy_buffer[this.yy_buffer_end - 1] || '\u2029' == this.yy_buffer[this.yy_buffer_end - 1]));
 		}
 
 		/// <summary>
@@ -396,14 +394,14 @@ namespace UNITY.Language.Tokenizer
 		/// </summary>
 		public int yylex() 
 		{
-			int anchor = 4;
+			int anchor = YY_NO_ANCHOR;
 			int state = Yylex.yy_state_dtrans[this.yy_lexical_state];
-			int nextState = -1;
-			int lastAcceptState = -1;
+			int nextState = YY_NO_STATE;
+			int lastAcceptState = YY_NO_STATE;
 			bool atStart = true;
 			this.yy_mark_start();
 			int acceptFlags = Yylex.yy_acpt[state];
-			if (acceptFlags != 0) 
+			if (acceptFlags != YY_NOT_ACCEPT) 
 			{
 				lastAcceptState = state;
 				this.yy_mark_end();
@@ -415,28 +413,28 @@ namespace UNITY.Language.Tokenizer
 				// of reading a character.
 				if (atStart && this.yy_at_bol) 
 				{
-					lookahead = 128;
+					lookahead = YY_BOL;
 				} 
 				else 
 				{
 					lookahead = this.yy_advance();
 				}
-				nextState = -1;
+				nextState = YY_F;
 				// yy_cmap turns the symbol into a character class and yy_rmap turns the state into
-				// a row of yy_nxt. A cell of -1 means there is no transition.
+				// a row of yy_nxt. A cell of YY_F means there is no transition.
 				nextState = Yylex.yy_nxt[Yylex.yy_rmap[state]][Yylex.yy_cmap[lookahead]];
 				// End of input before any symbol of a match ends the scan in every lexical state.
-				// Inside a match, 129 goes through the tables like any other symbol.
-				if (129 == lookahead && atStart) 
+				// Inside a match, YY_EOF goes through the tables like any other symbol.
+				if (YY_EOF == lookahead && atStart) 
 				{
-					return -1;
+					return YYEOF;
 				}
-				if (-1 != nextState) 
+				if (YY_F != nextState) 
 				{
 					state = nextState;
 					atStart = false;
 					acceptFlags = Yylex.yy_acpt[state];
-					if (acceptFlags != 0) 
+					if (acceptFlags != YY_NOT_ACCEPT) 
 					{
 						lastAcceptState = state;
 						this.yy_mark_end();
@@ -445,12 +443,12 @@ namespace UNITY.Language.Tokenizer
 				else 
 				{
 					// A dead end with no accepting state on the way throws, which stops the scan.
-					if (-1 == lastAcceptState) 
+					if (YY_NO_STATE == lastAcceptState) 
 					{
 						throw new Exception("Lexical Error: Unmatched Input.");
 					}
 					anchor = Yylex.yy_acpt[lastAcceptState];
-					if ((anchor & 2) != 0) 
+					if ((anchor & YY_END) != 0) 
 					{
 						this.yy_move_end();
 					}
@@ -464,11 +462,11 @@ namespace UNITY.Language.Tokenizer
 					case 1:
 						break;
 					case 2:
-						return 257;
+						return UnityParser.COLON;
 					case 3:
-						return 277;
+						return UnityParser.LBRACKET;
 					case 4:
-						return 278;
+						return UnityParser.RBRACKET;
 					case 5:
 						// The offending text is reported on standard error with its line and
 						// column and then skipped, and scanning goes on.
@@ -484,47 +482,47 @@ namespace UNITY.Language.Tokenizer
 						}));
 						break;
 					case 6:
-						return 281;
+						return UnityParser.EQ;
 					case 7:
-						return 262;
+						return UnityParser.COMMA;
 					case 8:
-						return 263;
+						return UnityParser.SEMICOLON;
 					case 9:
-						return 264;
+						return UnityParser.DOT;
 					case 10:
-						// Every case returning 305 stores the matched text as val, and cases 64
-						// and 71 do the same for 304.
+						// Every case returning IDENT stores the matched text as val, and cases 64
+						// and 71 do the same for the STRING token.
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 11:
-						return 267;
+						return UnityParser.TILDE;
 					case 12:
-						return 271;
+						return UnityParser.LT;
 					case 13:
-						return 272;
+						return UnityParser.GT;
 					case 14:
-						return 275;
+						return UnityParser.LPAREN;
 					case 15:
-						return 276;
+						return UnityParser.RPAREN;
 					case 16:
-						return 285;
+						return UnityParser.PLUS;
 					case 17:
-						return 286;
+						return UnityParser.MINUS;
 					case 18:
-						return 289;
+						return UnityParser.TIMES;
 					case 19:
-						return 290;
+						return UnityParser.SLASH;
 					case 20:
-						return 287;
+						return UnityParser.POWER;
 					case 21:
 						// int.Parse throws OverflowException for a match outside the Int32 range,
 						// which ends the scan.
 						this.val = int.Parse(this.yytext());
-						return 306;
+						return UnityParser.INT;
 					case 22:
-						// Matching resumes from state 3's start state on the next pass through the
-						// loop.
-						this.yybegin(3);
+						// Matching resumes from the STRING state's start state on the next pass
+						// through the loop.
+						this.yybegin(STRING);
 						break;
 					case 23:
 						break;
@@ -534,74 +532,74 @@ namespace UNITY.Language.Tokenizer
 						this.current_line_start = this.yychar + 1;
 						break;
 					case 25:
-						return 258;
+						return UnityParser.DOUBLECOLON;
 					case 26:
-						return 261;
+						return UnityParser.BECOMES;
 					case 27:
-						return 259;
+						return UnityParser.BOX;
 					case 28:
-						return 260;
+						return UnityParser.PARALLEL;
 					case 29:
-						return 265;
+						return UnityParser.DOTDOT;
 					case 30:
-						return 266;
+						return UnityParser.IF;
 					case 31:
-						return 293;
+						return UnityParser.IN;
 					case 32:
-						return 270;
+						return UnityParser.OF;
 					case 33:
-						return 284;
+						return UnityParser.OR;
 					case 34:
-						return 279;
+						return UnityParser.LE;
 					case 35:
-						return 273;
+						return UnityParser.LQUANT;
 					case 36:
-						return 280;
+						return UnityParser.GE;
 					case 37:
-						return 274;
+						return UnityParser.RQUANT;
 					case 38:
-						return 282;
+						return UnityParser.NE;
 					case 39:
-						this.yybegin(1);
+						this.yybegin(COMMENT1);
 						break;
 					case 40:
-						this.yybegin(2);
+						this.yybegin(COMMENT2);
 						break;
 					case 41:
-						return 283;
+						return UnityParser.AND;
 					case 42:
-						return 269;
+						return UnityParser.SET;
 					case 43:
-						return 302;
+						return UnityParser.END;
 					case 44:
-						return 294;
+						return UnityParser.NOT;
 					case 45:
-						return 291;
+						return UnityParser.DIV;
 					case 46:
-						return 292;
+						return UnityParser.MOD;
 					case 47:
 						// bool.Parse accepts only spellings it recognises, ignoring case, and
 						// throws on anything else.
 						this.val = bool.Parse(this.yytext());
-						return 307;
+						return UnityParser.BOOL;
 					case 48:
-						return 268;
+						return UnityParser.ARRAY;
 					case 49:
-						return 303;
+						return UnityParser.IMPORT;
 					case 50:
-						return 297;
+						return UnityParser.ASSIGN;
 					case 51:
-						return 300;
+						return UnityParser.ALWAYS;
 					case 52:
-						return 295;
+						return UnityParser.INTEGER;
 					case 53:
-						return 299;
+						return UnityParser.DECLARE;
 					case 54:
-						return 296;
+						return UnityParser.BOOLEAN;
 					case 55:
-						return 298;
+						return UnityParser.PROGRAM;
 					case 56:
-						return 301;
+						return UnityParser.INITIALLY;
 					case 57:
 						break;
 					case 58:
@@ -610,22 +608,22 @@ namespace UNITY.Language.Tokenizer
 						this.current_line_start = this.yychar + 1;
 						break;
 					case 60:
-						this.yybegin(0);
+						this.yybegin(YYINITIAL);
 						break;
 					case 61:
 						break;
 					case 62:
-						this.yybegin(0);
+						this.yybegin(YYINITIAL);
 						break;
 					case 63:
 						this.current_line_start = this.yychar + 1;
-						this.yybegin(0);
+						this.yybegin(YYINITIAL);
 						break;
 					case 64:
 						this.val = this.yytext();
-						return 304;
+						return UnityParser.STRING;
 					case 65:
-						this.yybegin(0);
+						this.yybegin(YYINITIAL);
 						break;
 					case 66:
 						// Reports the match and stays in the current lexical state.
@@ -654,12 +652,12 @@ namespace UNITY.Language.Tokenizer
 						break;
 					case 69:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 70:
 						break;
 					case 71:
 						this.val = this.yytext();
-						return 304;
+						return UnityParser.STRING;
 					case 73:
 						Console.Error.WriteLine(string.Concat(new object[]
 						{
@@ -674,201 +672,201 @@ namespace UNITY.Language.Tokenizer
 						break;
 					case 74:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 75:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 76:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 77:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 78:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 79:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 80:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 81:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 82:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 83:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 84:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 85:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 86:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 87:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 88:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 89:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 90:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 91:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 92:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 93:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 94:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 95:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 96:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 97:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 98:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 99:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 100:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 101:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 102:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 103:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 104:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 105:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 106:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 107:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 108:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 109:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 110:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 111:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 112:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 113:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 114:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 115:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 116:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 117:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 118:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 119:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 120:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 121:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 122:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 123:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 124:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 125:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 126:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 127:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 128:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 129:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 130:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 131:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 132:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 133:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					case 134:
 						this.val = this.yytext();
-						return 305;
+						return UnityParser.IDENT;
 					// Prints the internal error message and continues without throwing.
 					default:
-						this.yy_error(0, false);
+						this.yy_error(YY_E_INTERNAL, false);
 						break;
 					}
 					// Resets for the next match the same way as on entry, but in the lexical state
 					// an action may just have changed.
 					atStart = true;
 					state = Yylex.yy_state_dtrans[this.yy_lexical_state];
-					nextState = -1;
-					lastAcceptState = -1;
+					nextState = YY_NO_STATE;
+					lastAcceptState = YY_NO_STATE;
 					this.yy_mark_start();
 					acceptFlags = Yylex.yy_acpt[state];
-					if (acceptFlags != 0) 
+					if (acceptFlags != YY_NOT_ACCEPT) 
 					{
 						lastAcceptState = state;
 						this.yy_mark_end();
@@ -892,7 +890,7 @@ namespace UNITY.Language.Tokenizer
 		
 		/// <summary>
 		/// One flag per automaton state: 0 means not accepting and 4 (YY_NO_ANCHOR) means
-		/// accepting. yylex tests bit 2 for end-of-line trimming.
+		/// accepting. yylex tests the YY_END bit for end-of-line trimming.
 		/// </summary>
 		private static readonly int[] yy_acpt = new int[]
 		{
