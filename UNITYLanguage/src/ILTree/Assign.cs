@@ -48,7 +48,7 @@ namespace UNITY.Language.ILTree
 			{
 				object x = ((Expression)(bool_list[i])).Resolve();
 				if (!(x is bool)) return;
-				if ((bool)x) enabled_b.Add((int)i);
+				if ((bool)x) enabled_b.Add(i);
 			}
 			if (enabled_b.Count == 0) return;
 			ArrayList simpexpr = (ArrayList)(l_expr_ls[(int)enabled_b[0]]);
@@ -73,7 +73,7 @@ namespace UNITY.Language.ILTree
 			if (simpv.Count != var_list.Count) return;
 			for (int i=0; i<var_list.Count; i++)
 			{
-				bool res = ((Variable)(var_list[i])).SetValue(simpv[i]);
+				((Variable)(var_list[i])).SetValue(simpv[i]);
 			}
 		}
 		public override void EvaluateQuants() {}
@@ -94,11 +94,10 @@ namespace UNITY.Language.ILTree
 			// Each expression is resolved just before its own variable is set, so with the same
 			// table for reads and writes a later expression could see an earlier assignment.
 			if (var_list.Count != expr_list.Count) return;
-			object exprvalue = new object();
 			for (int i=0; i<var_list.Count; i++)
 			{
-				exprvalue = ((Expression)(expr_list[i])).Resolve();
-				bool res = ((Variable)(var_list[i])).SetValue(exprvalue);
+				object exprvalue = ((Expression)(expr_list[i])).Resolve();
+				((Variable)(var_list[i])).SetValue(exprvalue);
 			}
             
 		}

@@ -362,8 +362,7 @@ namespace UNITY.Language.ILTree
 					MethodInfo myMethodInfo = methodsClass.GetMethod(shortName,types);
 					// No overload matching the argument types makes the call give null.
 					if (myMethodInfo == null) return null;
-					Object result = myMethodInfo.Invoke(methodsClass, parameters);
-					return result;
+					return myMethodInfo.Invoke(methodsClass, parameters);
 				}
 				catch (System.Reflection.AmbiguousMatchException) {return null;}
 				catch (ArgumentNullException) {return null;}
@@ -390,7 +389,6 @@ namespace UNITY.Language.ILTree
 		/// </summary>
 		public override object Resolve ()
 		{
-			Unity_Program unity = Unity_Program.GetUnity_Program();
 			quant.InitializeBounded();
             quant.Evaluate();
 			ArrayList rs = new ArrayList();
@@ -408,8 +406,7 @@ namespace UNITY.Language.ILTree
 				if (oper is Binary_Expr.Operator) return Binary_Expr.OpNullItem((Binary_Expr.Operator)oper);
 				else if (oper is string) 
 				{
-					Function f = new Function((string)oper, new ArrayList());
-					return f.Resolve();
+					return new Function((string)oper, new ArrayList()).Resolve();
 				}
 			}
 			if (rs.Count == 1)
@@ -431,7 +428,7 @@ namespace UNITY.Language.ILTree
 				else if (oper is string)
 				{
 					ArrayList tArrList = new ArrayList();
-					tArrList.Add(r); tArrList.Add((Expression)(rs[i]));
+					tArrList.Add(r); tArrList.Add(rs[i]);
 					Function tFuncExpr = new Function((string)oper, tArrList);
 					r = new Constant(tFuncExpr.Resolve());
 				}

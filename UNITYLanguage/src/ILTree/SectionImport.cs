@@ -22,8 +22,8 @@ namespace UNITY.Language.ILTree
 			for (int i=0; i<library_list.Count; i++)
 			{
 				string c = (string)library_list[i];
-				FileInfo vText = new FileInfo(c);
-				string info = vText.FullName;
+				FileInfo file = new FileInfo(c);
+				string info = file.FullName;
 				if (File.Exists(info))
 				{
 					Assembly tmyAssembly = Assembly.LoadFile(info);

@@ -12,7 +12,6 @@ namespace UNITY.Language.ILTree
 
 		public void DoExecute()
 		{
-			Unity_Program unity = Unity_Program.GetUnity_Program();
 			foreach (Statement s in this.statement_list)
 			{
 				// Quantifier ranges are precomputed before each statement executes.
