@@ -10,9 +10,9 @@ public class MultipleRounder
         int result;
         int b = 7;
         // 15 gives 21, 14 stays 14, 0 gives 7.
-        double d = Math.Ceiling(Convert.ToDouble(a) / Convert.ToDouble(b)) * Convert.ToDouble(b);
+        double d = Math.Ceiling(Convert.ToDouble(a) / b) * b;
         if (d < b)
-            result = Convert.ToInt32(b);
+            result = b;
         else
             result = Convert.ToInt32(Math.Round(d));
         return result;
@@ -21,9 +21,9 @@ public class MultipleRounder
     {
         int result;
         int b = 7;
-        double d = Math.Ceiling(Convert.ToDouble(a) / Convert.ToDouble(b)) * Convert.ToDouble(b);
-        if (d < Convert.ToDouble(b))
-            result = Convert.ToInt32(b);
+        double d = Math.Ceiling(Convert.ToDouble(a) / b) * b;
+        if (d < b)
+            result = b;
         else
             result = Convert.ToInt32(Math.Round(d));
         return result;
@@ -32,9 +32,9 @@ public class MultipleRounder
     {
         int result;
         int b = 7;
-        double d = Math.Ceiling(Convert.ToDouble(a) / Convert.ToDouble(b)) * Convert.ToDouble(b);
-        if (d < Convert.ToDouble(b))
-            result = Convert.ToInt32(b);
+        double d = Math.Ceiling(Convert.ToDouble(a) / b) * b;
+        if (d < b)
+            result = b;
         else
             result = Convert.ToInt32(Math.Round(d));
         return result;
@@ -44,10 +44,10 @@ public class MultipleRounder
         int result;
         // Example: a=15, custNum=7 gives ceil(2.14)=3, times 7 = 21. A custNum of zero yields NaN,
         // and Convert.ToInt32 then throws OverflowException.
-        double d = Math.Ceiling(Convert.ToDouble(a) / Convert.ToDouble(custNum)) * Convert.ToDouble(custNum);
+        double d = Math.Ceiling(Convert.ToDouble(a) / custNum) * custNum;
         // Any a of zero or less rounds to zero or below, so the result is raised to one unit.
-        if (d < Convert.ToDouble(custNum))
-            result = Convert.ToInt32(custNum);
+        if (d < custNum)
+            result = custNum;
         else
             result = Convert.ToInt32(Math.Round(d));
         return result;
